@@ -1,0 +1,14 @@
+#define DEBUG_Extended
+using ComitaLib.util;
+using CourierPluginBank.DB;
+using Courier.NET.standard_actions;
+using Courier.NET.DB;
+using Courier.NET.engine;
+using Courier.NET.GUI;
+
+namespace CourierPluginBank.actions
+{
+    public class BankImportDocAction : StandardImportDocAction
+    {
+    }
+}

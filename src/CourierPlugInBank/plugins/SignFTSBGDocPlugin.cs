@@ -1,0 +1,22 @@
+using Courier.NET.engine;
+
+namespace CourierPluginBank.plugins
+{
+    /// <summary>
+    /// Плагин для подписи гарантий ФТС
+    /// </summary>
+    [CourierDocPlugin]
+    public class SignFTSBGDocPlugin : DefaultSignDocPlugin
+    {
+        /// <summary>
+        /// Инициализация плагина
+        /// </summary>
+        protected override void init()
+        {
+            base.init();
+            docType = "ФТСБГ";                  // тип документа
+            code = "Гарантия";                   // код документа этого типа
+            permittedSignFlags = 1; // разрешенный тип подписи
+        }
+    }
+}
