@@ -1,6 +1,5 @@
 #define DEBUG_Extended
 using ComitaLib.util;
-using CourierPluginBank.DB;
 using Courier.NET.standard_actions;
 using Courier.NET.DB;
 using Courier.NET.engine;
