@@ -27,7 +27,7 @@ namespace Courier.NET
                 Console.WriteLine(USAGE);
                 return 1;
             }
-            string dataDir = Environment.GetEnvironmentVariable("COURIER_DATA") ?? Path.Combine(Application.StartupPath, "data");
+            string dataDir = Environment.GetEnvironmentVariable("COURIER_DATA") ?? Path.Combine(CourierEngine.ProgramDir, "data");
             CourierEngine engine = CourierEngine.start(dataDir);
             try
             {

@@ -6,6 +6,8 @@ using Courier.NET.DB;
 using Courier.NET.engine;
 using Courier.NET.GUI;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace CourierPluginBank.Tests
 {
     /// <summary>

@@ -45,6 +45,11 @@ namespace Courier.NET.engine
     {
         public static CourierEngine Instance;
 
+        /// <summary>
+        /// Каталог программы (и плагинов, XDesc/, xml/, refs/, tmp/)
+        /// </summary>
+        public static readonly string ProgramDir = AppDomain.CurrentDomain.BaseDirectory;
+
         public string DataDir;
         public CourierDbAdapter dbAdapter = new CourierDbAdapter();
         public CourierPluginsManager PluginsManager;
@@ -77,7 +82,7 @@ CREATE VIEW IF NOT EXISTS V_OUT_DOCS AS SELECT * FROM DOCS WHERE DOC_INCOMING=0 
         public static CourierEngine start(string dataDir)
         {
             Directory.CreateDirectory(dataDir);
-            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "tmp"));
+            Directory.CreateDirectory(Path.Combine(CourierEngine.ProgramDir, "tmp"));
             CourierEngine engine = new CourierEngine();
             engine.DataDir = dataDir;
             engine.SettingsFile = Path.Combine(dataDir, "settings.xml");

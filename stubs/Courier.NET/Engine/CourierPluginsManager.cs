@@ -30,7 +30,7 @@ namespace Courier.NET.engine
         {
             this.engine = engine;
             List<Assembly> assemblies = new List<Assembly> { Assembly.GetExecutingAssembly() };
-            foreach (string dll in Directory.GetFiles(Application.StartupPath, "*.dll"))
+            foreach (string dll in Directory.GetFiles(CourierEngine.ProgramDir, "*.dll"))
             {
                 Assembly a = Assembly.LoadFrom(dll);
                 if (a.GetReferencedAssemblies().Any(n => n.Name == "Courier.NET")) assemblies.Add(a);

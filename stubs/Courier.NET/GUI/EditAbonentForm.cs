@@ -51,11 +51,11 @@ namespace Courier.NET
             codeErrorLabel = label("", 128, 66);
             emailErrorLabel = label("", 163, 361);
             foreach (Label l in new[] { nameErrorLabel, codeErrorLabel, emailErrorLabel }) l.ForeColor = Color.Red;
-            nameTextBox = text(110, 16, 300);
-            codeTextBox = text(128, 45, 94);
-            identifierTextBox = text(335, 45, 46);
-            AbnCardTextEdit = text(430, 45, 101);
-            emailTextBox = text(110, 361, 200);
+            nameTextBox = text("nameTextBox", 110, 16, 300);
+            codeTextBox = text("codeTextBox", 128, 45, 94);
+            identifierTextBox = text("identifierTextBox", 335, 45, 46);
+            AbnCardTextEdit = text("AbnCardTextEdit", 430, 45, 101);
+            emailTextBox = text("emailTextBox", 110, 361, 200);
             typeComboBox = new ComboBox { Location = new Point(348, 365), Enabled = false };
             blockedCheckBox = new CheckBox { Text = "Заблокирован", Location = new Point(12, 391), AutoSize = true };
             tabPageMain.Controls.AddRange(new Control[] { typeComboBox, blockedCheckBox });
@@ -77,9 +77,9 @@ namespace Courier.NET
             return l;
         }
 
-        private TextBox text(int x, int y, int width)
+        private TextBox text(string name, int x, int y, int width)
         {
-            TextBox t = new TextBox { Location = new Point(x, y), Width = width };
+            TextBox t = new TextBox { Name = name, Location = new Point(x, y), Width = width };
             tabPageMain.Controls.Add(t);
             return t;
         }

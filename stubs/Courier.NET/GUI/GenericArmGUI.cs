@@ -88,7 +88,7 @@ namespace RennefenLib.GUI
         {
             XslCompiledTransform xsl = new XslCompiledTransform();
             xsl.Load(XmlReader.Create(new MemoryStream(xslContent)));
-            string page = Path.Combine(Application.StartupPath, "tmp", Path.GetFileNameWithoutExtension(document.filename) + ".html");
+            string page = Path.Combine(Courier.NET.engine.CourierEngine.ProgramDir, "tmp", Path.GetFileNameWithoutExtension(document.filename) + ".html");
             using (FileStream fs = File.Create(page))
                 xsl.Transform(XmlReader.Create(new MemoryStream(content)), null, fs);
             if (showInShell) GenericArmEngine.viewInShell(page);

@@ -105,7 +105,7 @@ namespace RennefenLib.util
         {
             List<IMNSFormatError> errors = new List<IMNSFormatError>();
             XmlReaderSettings settings = new XmlReaderSettings { ValidationType = ValidationType.Schema };
-            settings.Schemas.Add(null, Path.Combine(Application.StartupPath, xsdPath));
+            settings.Schemas.Add(null, Path.Combine(Courier.NET.engine.CourierEngine.ProgramDir, xsdPath));
             settings.ValidationEventHandler += (s, e) =>
                 errors.Add(new XsdFormatError { Message = e.Message, LineNumber = e.Exception == null ? 0 : e.Exception.LineNumber });
             try

@@ -116,7 +116,7 @@ namespace Courier.NET.VisualComponents
 
         protected virtual void showDocPreviewXML()
         {
-            string file = Path.Combine(Application.StartupPath, "tmp", GetType().Name + ".xml");
+            string file = Path.Combine(CourierEngine.ProgramDir, "tmp", GetType().Name + ".xml");
             getFieldsXml().Save(file);
             RennefenLib.engine.GenericArmEngine.viewInShell(file);
         }

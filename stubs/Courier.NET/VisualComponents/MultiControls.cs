@@ -65,20 +65,17 @@ namespace Courier.NET.VisualComponents
         }
 
         /// <summary>
-        /// Пишет строки элементами ExternalXMLField, столбцы - атрибутами из ExternalColumnAttrs (через запятую)
+        /// Пишет элемент ExternalXMLField, в нем на каждую строку - элементы столбцов с именами из ExternalColumnAttrs (через запятую)
         /// </summary>
         public XmlNode writeToExternalXML1(XmlNode parent)
         {
-            string[] attrs = (ExternalColumnAttrs ?? "").Split(',');
-            XmlNode last = null;
-            if (!Enabled) return null;
+            if (!Enabled || !DataRows.Any()) return null;
+            string[] names = (ExternalColumnAttrs ?? "").Split(',');
+            XmlNode el = RennefenLib.util.XmlUtil.AppendNode(parent, ExternalXMLField);
             foreach (DataGridViewRow r in DataRows)
-            {
-                last = RennefenLib.util.XmlUtil.AppendNode(parent, ExternalXMLField);
-                for (int i = 0; i < ColumnCount && i < attrs.Length; i++)
-                    RennefenLib.util.XmlUtil.setAttrValue(last, attrs[i].Trim(), cell(r, i));
-            }
-            return last;
+                for (int i = 0; i < ColumnCount && i < names.Length; i++)
+                    RennefenLib.util.XmlUtil.AppendNode(el, names[i].Trim(), cell(r, i));
+            return el;
         }
     }
 
