@@ -63,6 +63,7 @@ namespace Courier.NET
             panel1 = new Panel { Location = new Point(0, 349), Size = new Size(509, 50), Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right };
             okButton = new Button { Text = "OK", Location = new Point(10, 12) };
             cancelButton = new Button { Text = "Отмена", Location = new Point(95, 12), DialogResult = DialogResult.Cancel };
+            okButton.BackColor = cancelButton.BackColor = SystemColors.Control;
             panel1.Controls.AddRange(new Control[] { okButton, cancelButton });
             Controls.Add(tabControl1);
             Controls.Add(panel1);

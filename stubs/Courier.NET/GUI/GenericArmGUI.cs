@@ -16,7 +16,7 @@ namespace RennefenLib.GUI
 
         public static GenericArmGUI getInstance()
         {
-            return current;
+            return Courier.NET.GUI.CourierGUI.Instance;
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace RennefenLib.GUI
             string value = defaultValue;
             do
             {
-                value = current.editText(title, value, multiline);
+                value = getInstance().editText(title, value, multiline);
             }
             while (value != null && !(allowEmpty && value == "") && !Regex.IsMatch(value, pattern));
             return value;

@@ -32,6 +32,7 @@ namespace Courier.NET.VisualComponents
             previewBtn = new Button { Text = "&Просмотр", Width = 90, Visible = false };
             Button xsdBtn = new Button { Text = "&Проверка", Width = 90 }, templateBtn = new Button { Text = "&Шаблон...", Width = 90 };
             F12HintLabel = new Label { Text = "F12 - просмотр XML", AutoSize = true, Padding = new Padding(0, 8, 0, 0) };
+            foreach (Button b in new[] { okButton, cancelButton, previewBtn, xsdBtn, templateBtn }) b.BackColor = SystemColors.Control;
             buttons.Controls.AddRange(new Control[] { okButton, cancelButton, previewBtn, xsdBtn, templateBtn, F12HintLabel });
             panel1.Controls.Add(buttons);
             Controls.Add(panel1);
