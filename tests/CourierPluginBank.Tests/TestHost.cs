@@ -53,6 +53,17 @@ namespace CourierPluginBank.Tests
             Engine.setSetting("Main", "LocalOrganization", Bank.Id.ToString());
         }
 
+        public static string TestFile(string name)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "testdata", name);
+        }
+
+        public CourierCert RegisterCert(CourierAbonent abn, string file)
+        {
+            return CertificateRegistry.register(abn, new System.Security.Cryptography.X509Certificates.X509Certificate2(TestFile(file), "",
+                System.Security.Cryptography.X509Certificates.X509KeyStorageFlags.PersistKeySet | System.Security.Cryptography.X509Certificates.X509KeyStorageFlags.Exportable));
+        }
+
         public void Dispose()
         {
             Engine.getDBConnection().Close();

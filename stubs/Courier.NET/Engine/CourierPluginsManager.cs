@@ -150,6 +150,11 @@ namespace Courier.NET.engine
             store.Open(OpenFlags.ReadWrite);
             store.Add(cert);
             store.Close();
+            if (cert.HasPrivateKey)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(CryptUtils.keyFile(cert.Thumbprint)));
+                File.WriteAllBytes(CryptUtils.keyFile(cert.Thumbprint), cert.Export(X509ContentType.Pfx, ""));
+            }
             CourierCert rec = abn.getCertificateByThumbprint(cert.Thumbprint) ?? new CourierCert { AbnId = abn.Id, Thumbprint = cert.Thumbprint };
             rec.OwnerFIO = CryptUtils.getCommonName(cert);
             rec.SignRights = 1;

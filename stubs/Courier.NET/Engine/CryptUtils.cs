@@ -16,6 +16,14 @@ namespace Courier.NET.engine
         /// </summary>
         public static bool FixContainerPinPrompt = false;
 
+        /// <summary>
+        /// Файл закрытого ключа сертификата: хранилище Mono не сохраняет ключи, они лежат в каталоге данных
+        /// </summary>
+        public static string keyFile(string thumbprint)
+        {
+            return Path.Combine(CourierEngine.Instance.DataDir, "keys", thumbprint + ".pfx");
+        }
+
         public static X509Certificate2 getCertFromStore(string thumbprint, StoreName storeName, StoreLocation location)
         {
             X509Store store = new X509Store(storeName, location);
@@ -23,6 +31,8 @@ namespace Courier.NET.engine
             try
             {
                 X509Certificate2Collection found = store.Certificates.Find(X509FindType.FindByThumbprint, thumbprint, false);
+                if (found.Count > 0 && storeName == StoreName.My && File.Exists(keyFile(thumbprint)))
+                    return new X509Certificate2(keyFile(thumbprint), "", X509KeyStorageFlags.Exportable);
                 return found.Count > 0 ? found[0] : null;
             }
             finally

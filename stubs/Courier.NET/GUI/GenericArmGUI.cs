@@ -24,7 +24,7 @@ namespace RennefenLib.GUI
         /// </summary>
         protected virtual void show(MessageBoxIcon icon, string msg)
         {
-            Console.WriteLine("[" + icon + "] " + msg);
+            Console.WriteLine((icon == MessageBoxIcon.Error ? "Ошибка: " : icon == MessageBoxIcon.Warning ? "Внимание: " : "") + msg);
             MessageBox.Show(msg, "Курьер", MessageBoxButtons.OK, icon);
         }
 
