@@ -49,7 +49,7 @@ namespace CourierPluginBank.plugins
 
                 // xsd-проверка
                 ComitaLogger.info("Обрабатываем входящее решение (EDBG) " + document.filename);
-                var xsdErrs = XmlUtil.xsdCheck(new MemoryStream(content), "xdesc/БанкГарантия_уведомления_v2_Schema.xsd");
+                var xsdErrs = XmlUtil.xsdCheck(new MemoryStream(content), "XDesc/БанкГарантия_уведомления_v2_Schema.xsd");
                 if (xsdErrs.Count > 0)
                     throw new FTSExceptionWithCode("Ошибка проверки по схеме:\r\n" + TextUtils.getCommaSeparatedList(xsdErrs, false, "\r\n"), "01");
                 

@@ -58,13 +58,13 @@ namespace CourierPluginBank.actions
                 mainWin.showWarningMessage("Вы не указали в настройках каталог обмена!");
                 return false;
             }
-            exchangeDir += @"\In";
+            exchangeDir += @"/In";
             if (!Directory.Exists(exchangeDir)) Directory.CreateDirectory(exchangeDir);
-            string unArjDir = exchangeDir + @"\UnArj";
+            string unArjDir = exchangeDir + @"/UnArj";
             if (!Directory.Exists(unArjDir)) Directory.CreateDirectory(unArjDir);
-            string processedDir = exchangeDir + @"\Processed";
+            string processedDir = exchangeDir + @"/Processed";
             if (!Directory.Exists(processedDir)) Directory.CreateDirectory(processedDir);
-            string errorDir = exchangeDir + @"\Error";
+            string errorDir = exchangeDir + @"/Error";
             if (!Directory.Exists(errorDir)) Directory.CreateDirectory(errorDir);
 
             DirectoryInfo dir = new DirectoryInfo(unArjDir);
@@ -109,7 +109,7 @@ namespace CourierPluginBank.actions
                     {
                         // какая-то другая ошибка
                         CourierGUI.Instance.showErrorMessage("Ошибка при обработке входящего архива " + f.Name + ".\r\n" + e.Message + "\r\nАрхив будет перенесен в каталог ошибочных для повторной обработки после устранения причин ошибки.");
-                        File.Move(f.FullName, errorDir+@"\"+f.Name);
+                        File.Move(f.FullName, errorDir+@"/"+f.Name);
                     }
 
                 };
@@ -127,17 +127,17 @@ namespace CourierPluginBank.actions
                 processed++;
                 GenericArmGUI.showProgressForm("Прием файла " + f.Name, 100 * (processed) / msgs.Length);
 
-                string signFile = unArjDir + @"\" + Path.GetFileNameWithoutExtension(f.FullName) + ".sign";
+                string signFile = unArjDir + @"/" + Path.GetFileNameWithoutExtension(f.FullName) + ".sign";
 
                 try
                 {
                     if (Courier.NET.MailExchangeForm.isCancelPressed) break;
                     if (!File.Exists(signFile)) signFile = "";
                     processIncomingFile(f.FullName, signFile);
-                    string newName = processedDir + @"\" + f.Name;
+                    string newName = processedDir + @"/" + f.Name;
                     if (File.Exists(newName)) File.Delete(newName);
                     File.Move(f.FullName, newName);
-                    newName = processedDir + @"\" + Path.GetFileName(signFile);
+                    newName = processedDir + @"/" + Path.GetFileName(signFile);
                     if (File.Exists(newName)) File.Delete(newName);
                     if (!String.IsNullOrEmpty(signFile))
                         File.Move(signFile, newName);
@@ -145,13 +145,13 @@ namespace CourierPluginBank.actions
                 catch (Exception e)
                 {
                     CourierGUI.Instance.showErrorMessage("Ошибка при обработке входящего документа " + f.Name + ".\r\nФайл будет перенесен в каталог ошибочных для повторной обработки после устранения причин ошибки.",e);
-                    File.Move(f.FullName, errorDir + @"\" + f.Name);
+                    File.Move(f.FullName, errorDir + @"/" + f.Name);
                     if (File.Exists(signFile))
                     {
-                        File.Move(signFile, errorDir + @"\" + Path.GetFileName(signFile));
+                        File.Move(signFile, errorDir + @"/" + Path.GetFileName(signFile));
                     }
                     // информация об ошибки для самоконтроля
-                    File.WriteAllText(f.FullName + ".error", e.Message);
+                    File.WriteAllText(errorDir + "/" + f.Name + ".error", e.Message);
                 }
             }
 
@@ -320,7 +320,7 @@ namespace CourierPluginBank.actions
                 mainWin.showWarningMessage("Вы не указали в настройках каталог обмена!");
                 return false;
             }
-            exchangeDir += @"\Out";
+            exchangeDir += @"/Out";
             if (!Directory.Exists(exchangeDir)) Directory.CreateDirectory(exchangeDir);
 
             string attachFolderPostfix = DateTime.Now.ToString("yyyyMMdd");
@@ -347,7 +347,7 @@ namespace CourierPluginBank.actions
             }
 
             // это рабочий каталог, куда выгружаем файлы
-            string tempFolder = exchangeDir + @"\" + attachFolderPostfix + "_" + TextUtils.addLeadingZeros(newCounter, 3);
+            string tempFolder = exchangeDir + @"/" + attachFolderPostfix + "_" + TextUtils.addLeadingZeros(newCounter, 3);
             // а это - формируемый arj-архив
             string attachName = "ARHBG_" + currentAccount.subjectIdentifier + "_" + attachFolderPostfix + "_" + TextUtils.addLeadingZeros(newCounter, 3) + ".arj";
 
@@ -357,7 +357,7 @@ namespace CourierPluginBank.actions
                 if (newCounter > 999)
                     throw new Exception("Счетчик превысил 999!");
 
-                tempFolder = exchangeDir + @"\" + attachFolderPostfix + "_" + TextUtils.addLeadingZeros(newCounter, 3);
+                tempFolder = exchangeDir + @"/" + attachFolderPostfix + "_" + TextUtils.addLeadingZeros(newCounter, 3);
                 attachName = "ARHBG_" + currentAccount.subjectIdentifier + "_" + attachFolderPostfix + "_" + TextUtils.addLeadingZeros(newCounter, 3) + ".arj";
             }
 
@@ -374,7 +374,7 @@ namespace CourierPluginBank.actions
                 GenericArmGUI.showProgressForm("Экспорт файла " + doc.filename, 100 * (cnt) / docsToSend.Count());
 
                 byte[] content = fileStore.readFile(doc.Id, doc.filename, true);
-                File.WriteAllBytes(tempFolder + @"\"+doc.filename, content);
+                File.WriteAllBytes(tempFolder + @"/"+doc.filename, content);
 
                 List<CourierSignature> signs = doc.getSignatures(false, false);
                 if (doc.Code == "Гарантия") // подпись требуется только для гарантий
@@ -409,7 +409,7 @@ namespace CourierPluginBank.actions
             }
 
             GenericArmGUI.showProgressForm("Архивация в файл " + attachName+"...",-1);
-            string pars = "a -e \"" + exchangeDir + "\\" + attachName + "\" \"" + tempFolder + "\\*.*\"";
+            string pars = "a -e \"" + exchangeDir + "/" + attachName + "\" \"" + tempFolder + "/*.*\"";
             ProcessStartInfo psi = new ProcessStartInfo(arjExePath, pars);
             ComitaLogger.info(arjExePath + " " + pars);
             Process process = new Process();

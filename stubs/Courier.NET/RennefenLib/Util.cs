@@ -174,7 +174,7 @@ namespace RennefenLib.util
         {
             Match top = Regex.Match(sql, @"SELECT\s+TOP\s*\(?\s*(\d+)\s*\)?", RegexOptions.IgnoreCase);
             if (top.Success)
-                sql = sql.Remove(top.Index, top.Length).Insert(top.Index, "SELECT") + " LIMIT " + top.Groups[1].Value;
+                sql = sql.Remove(top.Index, top.Length).Insert(top.Index, "SELECT ") + " LIMIT " + top.Groups[1].Value;
             return Regex.Replace(sql, @"getDate\(\)\s*(-\s*(\d+))?", m => m.Groups[2].Success
                 ? "datetime('now','localtime','-" + m.Groups[2].Value + " days')" : "datetime('now','localtime')", RegexOptions.IgnoreCase);
         }
