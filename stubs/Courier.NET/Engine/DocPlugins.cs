@@ -130,7 +130,15 @@ namespace Courier.NET.engine
                 return false;
             }
             CourierSignature signature = new CourierSignature { DocId = document.Id, Flags = certs[0].SignRights, FIO = certs[0].OwnerFIO, CertThumbprint = cert.Thumbprint };
-            signature.File = signFile(document.getDocContent(), cert);
+            try
+            {
+                signature.File = signFile(document.getDocContent(), cert);
+            }
+            catch (Exception e)
+            {
+                CourierGUI.Instance.showErrorMessage("Ошибка подписи документа " + document.filename, e);
+                return false;
+            }
             signature.insert();
             document.addDocHistoryItem("INFO", "SIGN", "Документ подписан: " + signature.FIO);
             return true;

@@ -25,6 +25,7 @@ namespace Courier.NET
 
         public EditAbonentForm()
         {
+            ClientSize = new Size(509, 399);
             tabControl1 = new TabControl { Location = new Point(0, 0), Size = new Size(509, 349), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right };
             tabPageMain = new TabPage("Абонент");
             certs = new TabPage("Сертификаты");

@@ -172,7 +172,7 @@ namespace CourierPluginBank.forms
                 catch (Exception ex)
                 {
                     CourierGUI.Instance.showErrorMessage("Ошибка проверки подписи файла " + file.Name, ex.Message);
-                    System.IO.File.Move(file.FullName, dir + "/error/" + file.Name); // перекладываем в Error
+                    System.IO.File.Move(file.FullName, dir + "/Error/" + file.Name); // перекладываем в Error
                     return;
                 }
             }
@@ -192,13 +192,13 @@ namespace CourierPluginBank.forms
                 {
                     byte[] fileContent = System.IO.File.ReadAllBytes(file.FullName);
                     byte[] signed = PBRCryptUtils.signXml(fileContent, cert);
-                    System.IO.File.WriteAllBytes(dir + "/signed/" + file.Name, signed);
+                    System.IO.File.WriteAllBytes(dir + "/Signed/" + file.Name, signed);
                     System.IO.File.Delete(dir + "/" + file.Name);
                 }
                 catch (Exception ex)
                 {
                     CourierGUI.Instance.showErrorMessage("Ошибка подписи файла " + file.Name, ex.Message);
-                    System.IO.File.Move(file.FullName, dir + "/error/" + file.Name); // перекладываем в Error
+                    System.IO.File.Move(file.FullName, dir + "/Error/" + file.Name); // перекладываем в Error
                     return;
                 }
             }
