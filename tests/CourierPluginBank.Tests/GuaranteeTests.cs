@@ -148,5 +148,28 @@ namespace CourierPluginBank.Tests
                 Assert.Contains("НомерГарант=\"БГ-2026/777\"", Encoding.UTF8.GetString(doc.getDocContent()));
             }
         }
+    
+        [Fact]
+        public void ExciseStampTabsAreAddedAndWrittenOneElementEach()
+        {
+            using (TestHost host = new TestHost())
+            {
+                CourierDocument doc = create(host, f =>
+                {
+                    fillGuarantee(f);
+                    set(f, "VidObyazPicker", "080100");
+                    ((CourierMultitabControls)f.Controls.Find("MarkaMultiTabCtrl", true)[0]).addTab();
+                    foreach (Control c in f.Controls.Find("MarkZayavNum", true)) ((ICourierField)c).setValue("З-1");
+                    foreach (Control c in f.Controls.Find("courierTextBox1", true)) ((ICourierField)c).setValue("О-1");
+                    foreach (Control c in f.Controls.Find("ObyazNameEdit", true))
+                        Assert.StartsWith("обязательства импортера", ((ICourierField)c).getValue());
+                });
+                Assert.Equal("CHECKED", doc.state);
+                var xml = new System.Xml.XmlDocument();
+                xml.Load(new MemoryStream(doc.getDocContent()));
+                Assert.Equal(2, xml.GetElementsByTagName("СведенияМарки").Count);
+                Assert.Empty(new BankGarantFileParser().checkFile("", doc.getDocContent()));
+            }
+        }
     }
 }
