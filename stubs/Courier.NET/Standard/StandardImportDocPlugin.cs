@@ -153,8 +153,10 @@ namespace CourierPluginStandard.standard_plugins
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 35 };
             Button ok = new Button { Text = "Импорт", DialogResult = DialogResult.OK };
             Button view = new Button { Text = "Просмотр" };
-            Button browse = new Button { Text = "Каталог..." };
-            buttons.Controls.AddRange(new Control[] { ok, view, browse, new Button { Text = "Отмена", DialogResult = DialogResult.Cancel } });
+            Button browse = new Button { Text = "Каталог..." }, cancel = new Button { Text = "Отмена", DialogResult = DialogResult.Cancel };
+            buttons.Controls.AddRange(new Control[] { ok, view, browse, cancel });
+            AcceptButton = ok;
+            CancelButton = cancel;
             Controls.Add(list);
             Controls.Add(dirBox);
             Controls.Add(buttons);

@@ -188,7 +188,8 @@ namespace Courier.NET.VisualComponents
             get
             {
                 if (rows != null) return rows;
-                string[] lines = File.ReadAllLines(Path.Combine(Courier.NET.engine.CourierEngine.ProgramDir, "refs", ReferenceCategory + ".tsv"), Encoding.UTF8);
+                string[] lines = File.ReadAllLines(Path.Combine(Courier.NET.engine.CourierEngine.ProgramDir, "refs", ReferenceCategory + ".tsv"), Encoding.UTF8)
+                    .Where(l => !l.StartsWith("#")).ToArray();
                 string[] columns = lines[0].Split('\t');
                 rows = lines.Skip(1).Where(l => l.Trim() != "")
                     .Select(l => columns.Zip(l.Split('\t'), (c, v) => new { c, v }).ToDictionary(x => x.c, x => x.v)).ToList();
