@@ -93,7 +93,7 @@ CREATE VIEW IF NOT EXISTS V_OUT_DOCS AS SELECT * FROM DOCS WHERE DOC_INCOMING=0 
             foreach (string sql in SCHEMA.Split(';').Where(s => s.Trim() != ""))
                 DBHelper.executeNonQuery(sql);
             engine.Filestore = new CourierFilestore(Path.Combine(dataDir, "filestore"));
-            engine.PluginsManager = new CourierPluginsManager(engine);
+            engine.PluginsManager = new CourierPluginsManager();
             return engine;
         }
 

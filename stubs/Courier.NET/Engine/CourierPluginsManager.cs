@@ -16,7 +16,6 @@ namespace Courier.NET.engine
     {
         class DocPluginInfo { public Type type; public string docType, code; }
 
-        private readonly CourierEngine engine;
         private readonly List<Type> types = new List<Type>();
         private readonly List<DocPluginInfo> docPlugins = new List<DocPluginInfo>();
         private readonly List<DocPluginInfo> docForms = new List<DocPluginInfo>();
@@ -26,9 +25,8 @@ namespace Courier.NET.engine
         /// <summary>
         /// Загружает сборки рядом с программой и регистрирует их плагины, формы документов и карточки абонентов
         /// </summary>
-        public CourierPluginsManager(CourierEngine engine)
+        public CourierPluginsManager()
         {
-            this.engine = engine;
             List<Assembly> assemblies = new List<Assembly> { Assembly.GetExecutingAssembly() };
             foreach (string dll in Directory.GetFiles(CourierEngine.ProgramDir, "*.dll"))
             {
@@ -95,7 +93,6 @@ namespace Courier.NET.engine
             Type t = find(docPlugins, typeof(T), docType, code);
             if (t == null) return null;
             T plugin = (T)Activator.CreateInstance(t);
-            plugin.engine = engine;
             plugin.initPlugin();
             plugin.document = document;
             return plugin;

@@ -158,11 +158,12 @@ namespace Courier.NET.engine
         public virtual void checkAndShowDocSignatures()
         {
             StringBuilder sb = new StringBuilder("Результаты проверки ЭП:\r\n");
+            byte[] docContent = document.getDocContent();
             foreach (CourierSignature signature in document.getSignatures(false, false))
             {
                 try
                 {
-                    checkSignature(document.getDocContent(), signature);
+                    checkSignature(docContent, signature);
                     sb.AppendLine("Корректная ЭП " + signature.FIO + " " + signature.CertThumbprint);
                 }
                 catch (Exception ex)

@@ -11,7 +11,6 @@ namespace RennefenLib.engine
     /// </summary>
     public interface IGenericArmDocument
     {
-        int Id { get; }
         string filename { get; set; }
     }
 

@@ -109,7 +109,7 @@ namespace Courier.NET.standard_actions
             writeToLog("К отправке: " + docsToSend.Count);
             bool sent = transferOutcomingDocuments(docsToSend);
 
-            int lastId = AGenericDBRecord.select<CourierDocument>("SELECT * FROM DOCS ORDER BY DOC_ID DESC LIMIT 1").Select(d => d.Id).FirstOrDefault();
+            int lastId = ComitaLib.util.DBHelper.executeScalar<int>("SELECT MAX(DOC_ID) FROM DOCS");
             bool received = receiveMail();
             foreach (CourierDocument doc in AGenericDBRecord.select<CourierDocument>("DOC_ID>@param1 AND DOC_INCOMING=1 AND DOC_STATE='RECEIVED'", lastId))
                 processIncomingMessage(doc, engine.Filestore.readFile(doc.Id, doc.filename + ".zip"));

@@ -84,9 +84,10 @@ namespace Courier.NET.VisualComponents
         /// </summary>
         public bool acceptForm()
         {
-            List<string> errors = CourierFields.check(this);
+            List<Control> failed = new List<Control>();
+            List<string> errors = CourierFields.check(this, failed);
             foreach (Control c in CourierFields.fields(this))
-                c.BackColor = errors.Exists(e => e.StartsWith((CourierFields.setting(c, "Description") ?? c.Name) + ":")) ? Color.MistyRose : SystemColors.Window;
+                c.BackColor = failed.Contains(c) ? Color.MistyRose : SystemColors.Window;
             HasErrors = errors.Count > 0 | !customCheck();
             if (errors.Count > 0)
             {

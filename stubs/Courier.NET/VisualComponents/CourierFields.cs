@@ -91,9 +91,9 @@ namespace Courier.NET.VisualComponents
         }
 
         /// <summary>
-        /// Проверки доступных полей: Required, CheckPattern, CustomCheck
+        /// Проверки доступных полей: Required, CheckPattern, CustomCheck; поля с ошибками - в failed, если задан
         /// </summary>
-        public static List<string> check(Control root)
+        public static List<string> check(Control root, List<Control> failed = null)
         {
             List<string> errors = new List<string>();
             foreach (Control c in fields(root).Where(c => c.Enabled))
@@ -105,6 +105,8 @@ namespace Courier.NET.VisualComponents
                     errors.Add(name + ": значение \"" + value + "\" не соответствует формату");
                 else if (!((ICourierField)c).fireCustomCheck(out error))
                     errors.Add(name + ": " + error);
+                else continue;
+                if (failed != null) failed.Add(c);
             }
             return errors;
         }
