@@ -131,6 +131,29 @@ namespace CourierPluginBank.Tests
         }
 
         [Fact]
+        public void ViewStartedFromProgramWritesPageWithNumberAndSum()
+        {
+            using (TestHost host = new TestHost())
+            {
+                CourierDocument doc = create(host, fillGuarantee);
+                var start = new System.Diagnostics.ProcessStartInfo("mono", "Courier.NET.exe view " + doc.Id)
+                    { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+                start.EnvironmentVariables["COURIER_DATA"] = host.Dir;
+                using (var program = System.Diagnostics.Process.Start(start))
+                {
+                    string output = program.StandardOutput.ReadToEnd() + program.StandardError.ReadToEnd();
+                    program.WaitForExit();
+                    Assert.True(program.ExitCode == 0, output);
+                }
+                string page = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tmp", Path.GetFileNameWithoutExtension(doc.filename) + ".html");
+                string html = File.ReadAllText(page);
+                File.Delete(page);
+                Assert.Contains("БГ-2026/001", html);
+                Assert.Contains("1500000.00", html);
+            }
+        }
+
+        [Fact]
         public void EditReopensValuesAndRewritesDescriptionAndFile()
         {
             using (TestHost host = new TestHost())

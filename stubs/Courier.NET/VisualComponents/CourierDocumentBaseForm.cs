@@ -54,6 +54,7 @@ namespace Courier.NET.VisualComponents
             this.engine = engine;
             foreach (Control c in CourierFields.fields(this))
                 if (c is CourierComboBox) ((CourierComboBox)c).convertItems();
+                else if (c is ReferencePicker) ((ReferencePicker)c).getValue(); // чтение значения заполняет список строками справочника
         }
 
         /// <summary>
