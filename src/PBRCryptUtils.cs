@@ -140,7 +140,7 @@ namespace CourierPluginBank.util
                 {
                     RennefenLogger.error("Ошибка проверки ЭП", ex);
                     anyErrors = false;
-                    errors.AppendLine("Ошибка проверки ЭП в корневом тэге " + doc.DocumentElement + ": " + ex.Message);
+                    errors.AppendLine("Ошибка проверки ЭП в корневом тэге " + doc.DocumentElement.Name + ": " + ex.Message);
                 }
             }
             else
@@ -226,8 +226,8 @@ namespace CourierPluginBank.util
         {
             XmlDocument tmpDoc = new XmlDocument();
             tmpDoc.Load(new MemoryStream(signedXmlContent));
-            XmlNodeList sigValues = tmpDoc.GetElementsByTagName(SIG_VALUE_TAG);
-            foreach (XmlNode sigValue in sigValues)
+            XmlNodeList sigValues = tmpDoc.GetElementsByTagName(SIG_VALUE_TAG, "urn:cbr-ru:dsig:v1.1");
+            foreach (XmlNode sigValue in sigValues.Cast<XmlNode>().ToList())
             {
                 sigValue.ParentNode.RemoveChild(sigValue);
             }

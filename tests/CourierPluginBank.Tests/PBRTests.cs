@@ -68,6 +68,7 @@ namespace CourierPluginBank.Tests
             byte[] verified = PBRCryptUtils.verifySignedXml(signed(ED101, fts), known);
             Assert.Equal(PBRCryptUtils.canonicalizeXmlContent(Encoding.UTF8.GetBytes(ED101)), PBRCryptUtils.canonicalizeXmlContent(verified));
             Assert.DoesNotContain("SigValue", Encoding.GetEncoding(1251).GetString(PBRCryptUtils.verifySignedXml(signed(PACKET, fts), known)));
+            Assert.Equal(PBRCryptUtils.canonicalizeXmlContent(Encoding.UTF8.GetBytes(PACKET)), PBRCryptUtils.removeAllSignTagsAndCanonicalize(signed(PACKET, fts)));
 
             string changed = Encoding.UTF8.GetString(signed(PACKET, fts)).Replace("Sum=\"2\"", "Sum=\"3\"");
             Exception e = Assert.ThrowsAny<Exception>(() => PBRCryptUtils.verifySignedXml(Encoding.UTF8.GetBytes(changed), known));
@@ -76,7 +77,7 @@ namespace CourierPluginBank.Tests
             e = Assert.ThrowsAny<Exception>(() => PBRCryptUtils.verifySignedXml(signed(ED101, fts), new List<X509Certificate2> { cert("bank.cer") }));
             Assert.Contains("Ошибка проверки ЭЦП", e.Message);
             e = Assert.ThrowsAny<Exception>(() => PBRCryptUtils.verifySignedXml(Encoding.UTF8.GetBytes(ED101), known));
-            Assert.Contains("Не обнаружено тэга SigValue", e.Message);
+            Assert.Contains("в корневом тэге ED101: Не обнаружено тэга SigValue", e.Message);
         }
 
         [Fact]
@@ -112,7 +113,10 @@ namespace CourierPluginBank.Tests
                 Assert.DoesNotContain("SigValue", File.ReadAllText(Path.Combine(dir, "In", "Processed", "ED101_2.xml")));
 
                 File.WriteAllText(Path.Combine(dir, "In", "ED101_3.xml"), Encoding.UTF8.GetString(signed(ED101, cert("fts.pfx"))).Replace("10000", "20000"));
+                File.WriteAllText(Path.Combine(dir, "Out", "ToSend", "PacketEPD_2.xml"), PACKET);
+                Directory.CreateDirectory(Path.Combine(dir, "Out", "Enveloped", "PacketEPD_2.xml"));
                 start();
+                Assert.True(File.Exists(Path.Combine(dir, "Out", "ToSend", "Error", "PacketEPD_2.xml")));
                 Assert.True(File.Exists(Path.Combine(dir, "In", "Error", "ED101_3.xml")));
                 Assert.Contains("Ошибка проверки подписи файла ED101_3.xml", host.Gui.All);
             }

@@ -79,6 +79,7 @@ namespace CourierPluginBank.forms
                 System.IO.Directory.CreateDirectory(rootDir + "/In/Error");
                 System.IO.Directory.CreateDirectory(rootDir + "/Out/Signed");
                 System.IO.Directory.CreateDirectory(rootDir + "/Out/ToSend");
+                System.IO.Directory.CreateDirectory(rootDir + "/Out/ToSend/Error");
                 System.IO.Directory.CreateDirectory(rootDir + "/Out/Enveloped");
                 System.IO.Directory.CreateDirectory(rootDir + "/Out/Error");
 
@@ -125,7 +126,7 @@ namespace CourierPluginBank.forms
                 catch (Exception ex)
                 {
                     CourierGUI.Instance.showErrorMessage("Ошибка формирования конверта файла " + file.Name, ex.Message);
-                    System.IO.File.Move(file.FullName, inDir + "/error/" + file.Name); // перекладываем в Error
+                    System.IO.File.Move(file.FullName, inDir + "/Error/" + file.Name); // перекладываем в Error
                     return;
                 }
             }
