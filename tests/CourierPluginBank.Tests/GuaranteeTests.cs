@@ -92,6 +92,10 @@ namespace CourierPluginBank.Tests
                 form.init(host.Engine);
                 form.Document = new CourierDocument { filename = "ESBG_test.xml" };
                 fillGuarantee(form);
+                Control goods = form.Controls.Find("TovarGrid", true)[0];
+                Assert.True(goods.Enabled);
+                set(form, "VidObyazPicker", "060100");
+                Assert.False(goods.Enabled);
                 set(form, "StartDate", "30.11.2026");
                 set(form, "GaranttypeBox", "1");
                 set(form, "GarantSumEdit", "1500");

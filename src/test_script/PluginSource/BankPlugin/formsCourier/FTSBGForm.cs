@@ -513,11 +513,11 @@ namespace CourierPluginBank.forms
 
         private void updateTovarGridAvailability()
         {                        
-            // Если только простое обеспечение + вид обязательства такой
-            bool isEnabled = GaranttypeBox.SelectedIndex == 1 &&
-                OBYAZ_FOR_TOVAR.Contains(VidObyazPicker.getValue());
+            // Если только простое обеспечение + вид обязательства не из OBYAZ_FOR_TOVAR
+            bool isEnabled = GaranttypeBox.SelectedIndex == 0 &&
+                !OBYAZ_FOR_TOVAR.Contains(VidObyazPicker.getValue());
 
-            TovarGrid.Enabled = TovarGridCtrl.Enabled = !isEnabled;
+            TovarGrid.Enabled = TovarGridCtrl.Enabled = isEnabled;
         }
 
         private void cbPrincipalType_SelectedIndexChanged(object sender, EventArgs e)
