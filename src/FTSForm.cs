@@ -1,4 +1,4 @@
-using Courier.NET.VisualComonents;
+using Courier.NET.VisualComponents;
 using Courier.NET.DB;
 using System.Security.Cryptography.X509Certificates;
 using Courier.NET;

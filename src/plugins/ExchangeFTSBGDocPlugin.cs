@@ -5,7 +5,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography.Pkcs;
 using Courier.NET.Security;
 using Courier.NET.DB;
-using Courier.NET.VisualComonents;
 using RennefenLib.util;
 using RennefenLib;
 using System.IO;

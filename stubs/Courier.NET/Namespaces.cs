@@ -1,5 +1,4 @@
 // Часть заглушки хоста Courier.NET (stand-in): пространства имен хоста, которые плагин называет в using, но ничего из них не берет.
-namespace Courier.NET.VisualComonents { internal static class NamespaceMarker { } }
 namespace Courier.NET.Security { internal static class NamespaceMarker { } }
 namespace Courier.NET.util { internal static class NamespaceMarker { } }
 namespace Courier.NET.xmldsig { internal static class NamespaceMarker { } }
