@@ -252,7 +252,7 @@ namespace CourierPluginBank.forms
             this.tbSrokOplaty.ToolTipText = resources.GetString("tbSrokOplaty.ToolTipText");
             this.tbSrokOplaty.TrimTextValue = true;
             this.tbSrokOplaty.XmlTagName = "courierTextBox1_СрокОплата";
-            this.tbSrokOplaty.CustomCheck += new Courier.NET.VisualComponents.CheckFieldEventHandler(this.срокОплаты_CustomCheck);
+            this.tbSrokOplaty.CustomCheck += new Courier.NET.VisualComponents.CheckFieldEventHandler(this.tbSrokOplaty_CustomCheck);
             // 
             // IdDocumLabel
             // 
@@ -660,7 +660,7 @@ namespace CourierPluginBank.forms
     "енными органами (ТО)";
             this.VidObyazPicker.UseKeyAsValueText = true;
             this.VidObyazPicker.XmlTagName = "ВидОбязат";
-            this.VidObyazPicker.TextChanged += new System.EventHandler(this.GarantTypePicker_TextChanged);
+            this.VidObyazPicker.TextChanged += new System.EventHandler(this.VidObyazPicker_TextChanged);
             this.VidObyazPicker.CustomCheck += new Courier.NET.VisualComponents.CheckFieldEventHandler(this.VidObyazPicker_CustomCheck);
             // 
             // VidGarantBox

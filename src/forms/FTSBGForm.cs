@@ -200,7 +200,7 @@ namespace CourierPluginBank.forms
         }
 
 
-        protected String check1()
+        protected String getXsdErrors()
         {
             byte[] bytes = generateXMLForTransport();
             BankGarantFileParser parser = new BankGarantFileParser();
@@ -217,7 +217,7 @@ namespace CourierPluginBank.forms
 
         protected override void checkByXSD()
         {
-            String s = check1();
+            String s = getXsdErrors();
             if (!String.IsNullOrEmpty(s))
             {
                 GenericArmGUI gui = (GenericArmGUI)CourierGUI.Instance;
@@ -231,7 +231,7 @@ namespace CourierPluginBank.forms
         }
         protected override bool customCheck()
         {
-            String s = check1();
+            String s = getXsdErrors();
             if (!String.IsNullOrEmpty(s))
             {
                 GenericArmGUI gui = (GenericArmGUI)CourierGUI.Instance;
@@ -271,7 +271,7 @@ namespace CourierPluginBank.forms
             return n;
         }
 
-        private void GarantTypePicker_TextChanged(object sender, EventArgs e)
+        private void VidObyazPicker_TextChanged(object sender, EventArgs e)
         {
             string val = VidObyazPicker.getValue();
             bool isMarki = val == "080100" || val == "080200";
@@ -429,7 +429,7 @@ namespace CourierPluginBank.forms
             return string.IsNullOrEmpty(errorMessage);
         }
 
-        private bool срокОплаты_CustomCheck(object sender, out string errorMessage)
+        private bool tbSrokOplaty_CustomCheck(object sender, out string errorMessage)
         {
             errorMessage = "";
             string val = tbSrokOplaty.Text;
@@ -500,8 +500,8 @@ namespace CourierPluginBank.forms
             errorMessage = "";
             string valGarant = getValOfCombo(GaranttypeBox);
             string valVidGarant = getValOfCombo(VidGarantBox);
-            string valTArtamn = Benefiziar.SelectedKey;
-            if (valGarant == "1" && valVidGarant == "1" && valTArtamn != "10000000")
+            string valKodTO = Benefiziar.SelectedKey;
+            if (valGarant == "1" && valVidGarant == "1" && valKodTO != "10000000")
             {
                 errorMessage = "При оформлении банковской гарантии " +
                     "в электронном виде в качестве генерального обеспечения код таможенного органа" +
@@ -527,18 +527,18 @@ namespace CourierPluginBank.forms
 
         private bool SerialDocEdit_CustomCheck(object sender, out string errorMessage)
         {
-            return space(SerialDocEdit, "серии", out errorMessage);           
+            return checkNoSpaces(SerialDocEdit, "серии", out errorMessage);           
         }
 
-        private bool space(CourierLabeledEdit SerialDocEdit, string a, out string errorMessage)
+        private bool checkNoSpaces(CourierLabeledEdit edit, string partName, out string errorMessage)
         {
             errorMessage = "";
 
-            if (string.IsNullOrWhiteSpace(SerialDocEdit.Text)) return true;
-            string v1 = SerialDocEdit.Text.Replace(" ", "");
-            if (v1.Length != SerialDocEdit.Text.Length)
+            if (string.IsNullOrWhiteSpace(edit.Text)) return true;
+            string withoutSpaces = edit.Text.Replace(" ", "");
+            if (withoutSpaces.Length != edit.Text.Length)
             {
-                errorMessage = "В " + a + " документа не допускаются пробелы";
+                errorMessage = "В " + partName + " документа не допускаются пробелы";
                 return false;
             }
             return true;
@@ -546,7 +546,7 @@ namespace CourierPluginBank.forms
 
         private bool NumDocEdit_CustomCheck(object sender, out string errorMessage)
         {
-            return space(NumDocEdit, "номере", out errorMessage);   
+            return checkNoSpaces(NumDocEdit, "номере", out errorMessage);   
         }
 
         private void OKPOPrincEdit_TextChanged(object sender, EventArgs e)
