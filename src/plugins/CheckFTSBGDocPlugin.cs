@@ -34,7 +34,7 @@ namespace CourierPluginBank.plugins
         protected virtual bool checkXsd(string filename, byte[] content)
         {
             BankGarantFileParser parser = new BankGarantFileParser();
-            errors = parser.checkFile1(filename, content);
+            errors = parser.checkFileFormat(filename, content);
             bool valid = errors == null || errors.Count == 0;
             List<string> messages = XmlUtil.getErrorsAsStringList(errors);
 

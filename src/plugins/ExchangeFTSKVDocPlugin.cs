@@ -49,8 +49,8 @@ namespace CourierPluginBank.plugins
                 throw new Exception("Не обнаружен или пуст тэг <ES>");
 
             origName = node.InnerText;
-            String str = "DOC_FILENAME=@param1 AND DOC_SENDER_ABN_ID=@param2 AND DOC_STATE='SENT'";
-            CourierDocument origDoc = CourierDocument.get<CourierDocument>(str, origName, document.recipient.Id);
+            String cond = "DOC_FILENAME=@param1 AND DOC_SENDER_ABN_ID=@param2 AND DOC_STATE='SENT'";
+            CourierDocument origDoc = CourierDocument.get<CourierDocument>(cond, origName, document.recipient.Id);
 
             if (origDoc == null)
                 throw new Exception("Не обнаружен исходный документ по имени " + origName);
@@ -76,9 +76,9 @@ namespace CourierPluginBank.plugins
                 DateTime dateKvit = DateTime.ParseExact(strDate, "dd.MM.yyyy HH:mm:ss",
                                                             CultureInfo.GetCultureInfo("RU-ru"));
             }
-            catch (Exception H)
+            catch (Exception ex)
             {
-                ComitaLogger.warn("Не удалось разобрать дату и время из квитанции: " + H.Message);
+                ComitaLogger.warn("Не удалось разобрать дату и время из квитанции: " + ex.Message);
             }
 
             // добавляем заголовок в файл квитанции на предмет даты и результата проверки

@@ -147,10 +147,10 @@ namespace CourierPluginBank.plugins
 
         protected override void checkImportAvailability()
         {
-            int temp = DBHelper.executeScalar<int>(@"select count(*) from DOCS where DOC_FILENAME=@param1 and DOC_PURGED=CAST(0 as bit) AND DOC_SENDER_ABN_ID=@param2",
+            int count = DBHelper.executeScalar<int>(@"select count(*) from DOCS where DOC_FILENAME=@param1 and DOC_PURGED=CAST(0 as bit) AND DOC_SENDER_ABN_ID=@param2",
                 internalName, engine.LocalOrganization.Id);
 
-            if (temp > 0)
+            if (count > 0)
             {
                 throw new RegularExceptionWithMessage("Документ с таким именем файла уже импортирован в программу.\r\n" +
                     "В случае, если уже импортированный файл еще не отправлен или не получен ответ - " +
@@ -159,10 +159,10 @@ namespace CourierPluginBank.plugins
                     " подготовки - это приведет к генерации нового имени.", "WARN");
             }
 
-            temp = DBHelper.executeScalar<int>(
+            count = DBHelper.executeScalar<int>(
                      @"select count(*) from DOCS where DOC_GUID=@param1 and DOC_PURGED=CAST(0 as bit) AND DOC_SENDER_ABN_ID=@param2",
                 parser.IdDoc, engine.LocalOrganization.Id);
-            if (temp > 0)
+            if (count > 0)
                 throw new RegularExceptionWithMessage("Документ с таким ИдДокум уже существует (данный атрибут " +
                         "представляет собой GUID и должен быть уникальным).", "WARN");
         }

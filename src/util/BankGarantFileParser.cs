@@ -50,7 +50,7 @@ namespace CourierPluginBank.util
       Sum = XmlUtil.getAttrValue(rootEl, "Сумма");
     }
 
-    public List<IMNSFormatError> checkFile1(string filename, byte[] content = null)
+    public List<IMNSFormatError> checkFileFormat(string filename, byte[] content = null)
     {
       if (content == null) content = File.ReadAllBytes(filename);
       return XmlUtil.xsdCheck1(content, "XDesc/" + xsdName);
@@ -58,7 +58,7 @@ namespace CourierPluginBank.util
 
     public List<string> checkFile(string filename, byte[] content = null)
     {
-      return XmlUtil.getErrorsAsStringList(checkFile1(filename, content));
+      return XmlUtil.getErrorsAsStringList(checkFileFormat(filename, content));
     }
 
   }

@@ -26,15 +26,15 @@ namespace CourierPluginBank.util
 
     public override XmlDocument generateXMLForTransport()
     {
-      return generateXMLForTransport1();
+      return generateGarantXml();
     }
 
-    protected virtual XmlDocument generateXMLForTransport1()
+    protected virtual XmlDocument generateGarantXml()
     {
-      XNamespace xsiNamespace = "urn:cbr-garant:gar3:v0.3..3";
+      XNamespace garantNamespace = "urn:cbr-garant:gar3:v0.3..3";
       XmlDocument doc = new XmlDocument();
 
-      XmlElement elm = doc.CreateElement("Гарантия", xsiNamespace.NamespaceName);
+      XmlElement elm = doc.CreateElement("Гарантия", garantNamespace.NamespaceName);
       doc.AppendChild(elm);
 
       XmlUtil.setAttrValue(elm, "ИдДокум", form.IdDocumLabel.getValue());

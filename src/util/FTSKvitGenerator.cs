@@ -31,12 +31,12 @@ namespace CourierPluginBank.util
         //errMsg - сообщение об ошибке; пустая строка - ошибок нет
         public static XmlDocument generateKvit(string tagSuffix, string filename, int fileSize, string errCode, string errMsg)
         {
-            CourierEngine ts = CourierEngine.Instance;
+            CourierEngine engine = CourierEngine.Instance;
             XmlDocument doc = new XmlDocument();
             XmlElement kvit = XmlUtil.AppendNode(doc, "KVIT", null);
             XmlUtil.setAttrValue(kvit, "xmlns:xsi", "http://www.w3.org/2001/XMLSchema-instance");
             XmlUtil.setAttrValue(kvit, "xmlns:xsd", "http://www.w3.org/2001/XMLSchema");
-            XmlUtil.AppendNode(kvit, "REGN", ts.LocalOrganization.subjectIdentifier);
+            XmlUtil.AppendNode(kvit, "REGN", engine.LocalOrganization.subjectIdentifier);
             XmlUtil.AppendNode(kvit, tagSuffix, filename);
             XmlUtil.AppendNode(kvit, "SIZE_" + tagSuffix, fileSize.ToString());
             bool noErrors = errMsg=="";
@@ -52,8 +52,8 @@ namespace CourierPluginBank.util
             }
             XmlUtil.AppendNode(kvit, "DATE_KVIT", DateTime.Now.ToString("dd/MM/yyyy").Replace(".", "/"));
             XmlUtil.AppendNode(kvit, "TIME_KVIT", DateTime.Now.ToString("HH:mm:ss"));
-            XmlUtil.AppendNode(kvit, "OPER", ts.User.name);
-            string phoneNum = string.IsNullOrEmpty(ts.User.phone) ? ((GenericArmEngine)ts).getSetting("FTS", "OperPhoneNumber", "+70000000000") : ts.User.phone;
+            XmlUtil.AppendNode(kvit, "OPER", engine.User.name);
+            string phoneNum = string.IsNullOrEmpty(engine.User.phone) ? ((GenericArmEngine)engine).getSetting("FTS", "OperPhoneNumber", "+70000000000") : engine.User.phone;
             XmlUtil.AppendNode(kvit, "TEL_OPER", phoneNum);
             return doc;
         }

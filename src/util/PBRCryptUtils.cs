@@ -126,7 +126,7 @@ namespace CourierPluginBank.util
         //Проверенный тэг SigValue вырезается из узла, подпись проверяется по тому, что осталось. На выходе - документ без проверенных тэгов SigValue
         public static byte[] verifySignedXml(byte[] signedDocContent, List<X509Certificate2> knownCerts)
         {
-            bool anyErrors = true;
+            bool rootSignatureValid = true;
             StringBuilder errors = new StringBuilder();
             XmlDocument doc = new XmlDocument();
             doc.Load(new MemoryStream(signedDocContent));
@@ -139,7 +139,7 @@ namespace CourierPluginBank.util
                 catch (Exception ex)
                 {
                     RennefenLogger.error("Ошибка проверки ЭП", ex);
-                    anyErrors = false;
+                    rootSignatureValid = false;
                     errors.AppendLine("Ошибка проверки ЭП в корневом тэге " + doc.DocumentElement.Name + ": " + ex.Message);
                 }
             }
@@ -162,7 +162,7 @@ namespace CourierPluginBank.util
                 }
             }
             string errorString = errors.ToString();
-            if (!anyErrors || !string.IsNullOrEmpty(errorString))
+            if (!rootSignatureValid || !string.IsNullOrEmpty(errorString))
                 throw new Exception("Ошибка проверки ЭЦП: " + errorString);
             byte[] newFileContent = serialize(doc);
             return newFileContent;
@@ -264,8 +264,8 @@ namespace CourierPluginBank.util
                 if (signInfo.Certificate != null)
                     RennefenLogger.infoDevMode("Сертификат: " + signInfo.Certificate.Thumbprint);
             }
-            X509Certificate2Collection certRecipients = new X509Certificate2Collection(possibleCerts.ToArray());
-            foreach (X509Certificate2 cert in certRecipients)
+            X509Certificate2Collection extraStore = new X509Certificate2Collection(possibleCerts.ToArray());
+            foreach (X509Certificate2 cert in extraStore)
                 RennefenLogger.infoDevMode("Передаем сертификат в экстра-хранилище: " + cert.Thumbprint + " " + cert.SerialNumber);
 
             //сохранения для проверки в Дигитал Сигнер
@@ -276,7 +276,7 @@ namespace CourierPluginBank.util
                 System.Windows.Forms.MessageBox.Show("Данные и подпись сохранены в каталоге c:\\rennefen\\");
             }
 
-            cms.CheckSignature(certRecipients, false);
+            cms.CheckSignature(extraStore, false);
         }
 
         //Получает по отпечаткам сертификаты из хранилища 'Другие пользователи'.
