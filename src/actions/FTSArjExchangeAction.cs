@@ -31,7 +31,7 @@ namespace CourierPluginBank.actions
             this.ShowMsgBoxForResult = false;
             this.sendConfirmationsInTheSameSession = false;
 
-            arjExePath = ((GenericArmEngine)this.engine).getSetting("FTS", "ArjExePath");
+            arjExePath = this.engine.getSetting("FTS", "ArjExePath");
             if (arjExePath == "")
                 throw new RegularExceptionWithMessage("Для корректной работы обмена Вы должны добавить настройку <FTS ArjExePath=\"...\"/> с полным путём к архиватору Arj32.exe (стороннее ПО)", "WARN");
             if (!File.Exists(arjExePath))

@@ -220,13 +220,11 @@ namespace CourierPluginBank.forms
             String s = getXsdErrors();
             if (!String.IsNullOrEmpty(s))
             {
-                GenericArmGUI gui = (GenericArmGUI)CourierGUI.Instance;
-                gui.showWarningMessage("Документ не прошел проверку по схеме:\r\n" + s);
+                CourierGUI.Instance.showWarningMessage("Документ не прошел проверку по схеме:\r\n" + s);
             }
             else
             {
-                GenericArmGUI gui = (GenericArmGUI)CourierGUI.Instance;
-                gui.showMessage("Проверка по схеме ошибок не обнаружила!");
+                CourierGUI.Instance.showMessage("Проверка по схеме ошибок не обнаружила!");
             }
         }
         protected override bool customCheck()
@@ -234,8 +232,7 @@ namespace CourierPluginBank.forms
             String s = getXsdErrors();
             if (!String.IsNullOrEmpty(s))
             {
-                GenericArmGUI gui = (GenericArmGUI)CourierGUI.Instance;
-                gui.showWarningMessage("Сгенерированный документ не прошел проверку по схеме:\r\n" + s);
+                CourierGUI.Instance.showWarningMessage("Сгенерированный документ не прошел проверку по схеме:\r\n" + s);
                 return false;
             }
             return base.customCheck();

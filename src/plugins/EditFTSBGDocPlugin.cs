@@ -37,7 +37,7 @@ namespace CourierPluginBank.plugins
             String xslFile = "ФТСБГ_Гарантия.xsl.saxon"; //Имя файла преобразования
             byte[] content = document.getFile(); //Получаем файл с содержимым документа
             byte[] xslContent = File.ReadAllBytes(Application.StartupPath + "/xml/" + xslFile);
-            RennefenLib.GUI.GenericArmGUI.getInstance().showWithSaxon((RennefenLib.engine.IGenericArmDocument)document, content, xslContent, true);
+            RennefenLib.GUI.GenericArmGUI.getInstance().showWithSaxon(document, content, xslContent, true);
         }
         #endregion
 
@@ -49,7 +49,7 @@ namespace CourierPluginBank.plugins
              
             String xslFile = "ФТСБГ_Гарантия.xsl.saxon"; //Имя файла преобразования
             byte[] xslContent = File.ReadAllBytes(Application.StartupPath + "/xml/" + xslFile);
-            RennefenLib.GUI.GenericArmGUI.getInstance().showWithSaxon((RennefenLib.engine.IGenericArmDocument)document, content, xslContent, true);
+            RennefenLib.GUI.GenericArmGUI.getInstance().showWithSaxon(document, content, xslContent, true);
         }
         #region Редактирование документа
 

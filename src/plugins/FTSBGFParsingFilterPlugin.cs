@@ -43,7 +43,7 @@ namespace CourierPluginBank.plugins
             {
                 return DBHelper.executeScalar<int>(@"select count(*) from DOCS where DOC_FILENAME=@param1 and DOC_PURGED=CAST(0 as bit) AND DOC_SENDER_ABN_ID=@param2",
                     filename, CourierEngine.Instance.LocalOrganization.Id)
-                    == 0 ? (Font) null : strikeoutFont ;
+                    == 0 ? null : strikeoutFont ;
             }
             catch (Exception)
             {

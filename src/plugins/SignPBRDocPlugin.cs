@@ -77,7 +77,7 @@ namespace CourierPluginBank.plugins
                     }
                 }
             }
-            ((GenericArmGUI)Courier.NET.GUI.CourierGUI.Instance).showMessage(sb.ToString());
+            Courier.NET.GUI.CourierGUI.Instance.showMessage(sb.ToString());
         }
 
     }

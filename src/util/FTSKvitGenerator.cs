@@ -53,7 +53,7 @@ namespace CourierPluginBank.util
             XmlUtil.AppendNode(kvit, "DATE_KVIT", DateTime.Now.ToString("dd/MM/yyyy").Replace(".", "/"));
             XmlUtil.AppendNode(kvit, "TIME_KVIT", DateTime.Now.ToString("HH:mm:ss"));
             XmlUtil.AppendNode(kvit, "OPER", engine.User.name);
-            string phoneNum = string.IsNullOrEmpty(engine.User.phone) ? ((GenericArmEngine)engine).getSetting("FTS", "OperPhoneNumber", "+70000000000") : engine.User.phone;
+            string phoneNum = string.IsNullOrEmpty(engine.User.phone) ? engine.getSetting("FTS", "OperPhoneNumber", "+70000000000") : engine.User.phone;
             XmlUtil.AppendNode(kvit, "TEL_OPER", phoneNum);
             return doc;
         }

@@ -49,7 +49,7 @@ namespace CourierPluginBank.util
             {
                 string tmpFileName = Application.StartupPath + "/tmp/xmlSigned" + TextUtils.getGUIDNoDashes() + ".xml";
                 File.WriteAllBytes(tmpFileName, retArray);
-                if (((GenericArmGUI)CourierGUI.Instance).showConfirmDlgYesNo("Хотите внести изменения в файл подписи " + tmpFileName + "?\r\n(Внесите их до нажатия кнопки <Да>)"))
+                if (CourierGUI.Instance.showConfirmDlgYesNo("Хотите внести изменения в файл подписи " + tmpFileName + "?\r\n(Внесите их до нажатия кнопки <Да>)"))
                 {
                     retArray = File.ReadAllBytes(tmpFileName);
                 }
