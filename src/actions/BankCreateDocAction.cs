@@ -12,7 +12,6 @@ namespace CourierPluginBank.actions
     {
         protected override string getDefaultGoToFolder(string state)
         {
-            CourierAbonent localOrg = CourierEngine.Instance.LocalOrganization;
             string defFolder = null;
 
             if (state == "SIGNED")

@@ -49,7 +49,6 @@ namespace CourierPluginBank.actions
         protected override bool receiveMail()
         {
             CourierGUI mainWin = CourierGUI.Instance;
-            ICourierFilestore fileStore = CourierEngine.Instance.getFileStore();
 
             string exchangeDir = engine.LocalOrganization.getExtProperty("FTSExchangeDir");
 
@@ -224,8 +223,7 @@ namespace CourierPluginBank.actions
             IExchangeDocPlugin plug = engine.PluginsManager.getExchangeDocPlugin(doc);
             ComitaLogger.info("Плагин-обработчик: " + plug.GetType().Name);
 
-            bool res = true;
-            res = plug.processIncoming(containerBytes);
+            bool res = plug.processIncoming(containerBytes);
             if (!res)
             {
                 writeToLog("Ошибка обработки сообщения " + doc.filename + ": " + plug.getErrorMessageForIncoming(), "no");
@@ -243,28 +241,26 @@ namespace CourierPluginBank.actions
         {
             CourierDocument doc = new CourierDocument(engine.getDBConnection(), engine);
 
-            string fn = filename;
-
             string code, strType;
-            if (fn.StartsWith("RR")) // квит ЦИТВУ
+            if (filename.StartsWith("RR")) // квит ЦИТВУ
             {
                 code = "КвитАрхивБГ";
                 strType = "Квитанция о принятии или непринятии ЦИТТУ ФТС России архивного файла кредитной организации";
             }
             else
-        if (fn.StartsWith("UV")) // уведомление от ТУ
+        if (filename.StartsWith("UV")) // уведомление от ТУ
             {
                 code = "Уведомление";
                 strType = "Уведомление о принятии (непринятии) территориальным учреждением Банка России архивного файла кредитной организации";
             }
             else
-        if (fn.StartsWith("KV"))
+        if (filename.StartsWith("KV"))
             {
                 code = "КвитБГ";
                 strType = "Квитанция о принятии (непринятии) ЦИТТУ ФТС России электронного сообщения о выданных банковских гарантиях";
             }
             else
-        if (fn.StartsWith("EDBG"))
+        if (filename.StartsWith("EDBG"))
             {
                 code = "Решение";
                 strType = "Решение об отказе в принятии/освобождении от обязательств по банковской гарантии";

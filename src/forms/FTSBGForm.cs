@@ -76,8 +76,7 @@ namespace CourierPluginBank.forms
         {
             BankGarantXmlGenerator generator = new BankGarantXmlGenerator(this, Document);
             XmlDocument xmldoc = generator.generateXMLForTransport();
-            byte[] b = XmlUtil.getXmlByteArray(xmldoc, System.Text.Encoding.UTF8, false);
-            return b;
+            return XmlUtil.getXmlByteArray(xmldoc, System.Text.Encoding.UTF8, false);
         }
 
         protected override void showDocPreview()
@@ -264,8 +263,7 @@ namespace CourierPluginBank.forms
 
         private XmlNode TovarGrid_GenerateExternalXml(object sender, XmlNode parent)
         {
-            XmlNode n = TovarGrid.writeToExternalXML1(parent);
-            return n;
+            return TovarGrid.writeToExternalXML1(parent);
         }
 
         private void VidObyazPicker_TextChanged(object sender, EventArgs e)

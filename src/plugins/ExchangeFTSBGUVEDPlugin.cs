@@ -59,7 +59,7 @@ namespace CourierPluginBank.plugins
                 solutionXml.Load(new MemoryStream(content));
 
                 // Обнаруживаем исходный документ
-                string idDoc = ((XmlUtil.getAttrValue(solutionXml.DocumentElement, "ИдИсхДокум")));
+                string idDoc = XmlUtil.getAttrValue(solutionXml.DocumentElement, "ИдИсхДокум");
                 origDoc = findOriginalDocument(idDoc);
                 if (origDoc == null)
                     throw new FTSExceptionWithCode("Не обнаружен исходный документ по идентификатору " + idDoc, "99");
@@ -84,8 +84,8 @@ namespace CourierPluginBank.plugins
                 }
 
                 // Получаем "решение" и "причину"
-                string Reshenie = (XmlUtil.getAttrValue(solutionXml.DocumentElement, "Решение"));
-                string Prichina = (XmlUtil.getAttrValue(solutionXml.DocumentElement, "Причина"));
+                string Reshenie = XmlUtil.getAttrValue(solutionXml.DocumentElement, "Решение");
+                string Prichina = XmlUtil.getAttrValue(solutionXml.DocumentElement, "Причина");
 
                 ok = Reshenie == "2";
 

@@ -53,8 +53,7 @@ namespace CourierPluginBank.plugins
 
         public override Type getFileParsingFilterType()
         {
-            FTSBGFParsingFilterPlugin p = new FTSBGFParsingFilterPlugin();
-            return p.GetType();
+            return typeof(FTSBGFParsingFilterPlugin);
         }
 
         /// <summary>
@@ -131,7 +130,6 @@ namespace CourierPluginBank.plugins
 
         protected override string generateDescription()
         {
-            var t = internalName.Split('_');
             return "Уведомление о выдаче банковской гарантии №"
                     + parser.GarantNumber + " от " + parser.GarantIssueDate.ToString("dd.MM.yyyy")
                     + " на сумму " + parser.Sum;

@@ -20,7 +20,6 @@ namespace CourierPluginBank.plugins
 
         public override string getFileDialogFilter()
         {
-            CourierAbonent org = CourierEngine.Instance.LocalOrganization;
             return "Платежное поручение (или пакет)|PacketEPD*.xml";
         }
 
@@ -48,7 +47,6 @@ namespace CourierPluginBank.plugins
 
         protected override string generateDescription()
         {
-            var parts = internalName.Split('_');
             return "Платежное поручение";
         }
     }

@@ -164,8 +164,7 @@ namespace CourierPluginBank.util
             string errorString = errors.ToString();
             if (!rootSignatureValid || !string.IsNullOrEmpty(errorString))
                 throw new Exception("Ошибка проверки ЭЦП: " + errorString);
-            byte[] newFileContent = serialize(doc);
-            return newFileContent;
+            return serialize(doc);
         }
 
         private static void checkXmlNodeSignature(XmlNode signNode, List<X509Certificate2> knownCerts)
@@ -218,8 +217,7 @@ namespace CourierPluginBank.util
                 outputStream.WriteByte((byte)b);
                 b = outputValue.ReadByte();
             }
-            byte[] content = outputStream.ToArray();
-            return content;
+            return outputStream.ToArray();
         }
 
         public static byte[] removeAllSignTagsAndCanonicalize(byte[] signedXmlContent)
