@@ -61,7 +61,7 @@ namespace CourierPluginBank.forms
                 CourierGUI.Instance.showWarningMessage("Не обнаружен абонент с типом ЦБ в базе!");
                 return;
             }
-            List<CourierCert> cbCerts = cb.getCertificatesForSigning(1, true);
+            List<CourierCert> cbCerts = cb.getCertificatesForSigning(DefaultDocumentPlugin.PERMITED_SIGN_FLAG_CLIENT, true);
             if (cbCerts.Count == 0)
             {
                 CourierGUI.Instance.showWarningMessage("У абонента (ЦБ) не заданы валидные сертификаты подписи!");

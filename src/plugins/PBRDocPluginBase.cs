@@ -33,7 +33,7 @@ namespace CourierPluginBank.plugins
         protected override  void init()
         {
             docType = PBR_DOC_TYPE;
-            permittedSignFlags = 1;
+            permittedSignFlags = PERMITED_SIGN_FLAG_CLIENT;
             isFormatCheckApplicable = true;
             isEditApplicable = false;
         }

@@ -16,7 +16,7 @@ namespace CourierPluginBank.plugins
             base.init();
             docType = "ФТСБГ";                  // тип документа
             code = "Гарантия";                   // код документа этого типа
-            permittedSignFlags = 1; // разрешенный тип подписи
+            permittedSignFlags = PERMITED_SIGN_FLAG_CLIENT; // разрешенный тип подписи
         }
     }
 }

@@ -23,7 +23,7 @@ namespace CourierPluginBank.plugins
         {
             base.init();
             docType = "ПБР";
-            permittedSignFlags = 1;
+            permittedSignFlags = PERMITED_SIGN_FLAG_CLIENT;
         }
 
         protected override byte[] signFile(byte[] docContent, X509Certificate2 cert)
@@ -33,7 +33,7 @@ namespace CourierPluginBank.plugins
 
         protected override void checkSignature(byte[] docContent, CourierSignature signature)
         {
-            List<CourierCert> certsOwner = document.sender.getCertificatesForSigning(1, true);
+            List<CourierCert> certsOwner = document.sender.getCertificatesForSigning(PERMITED_SIGN_FLAG_CLIENT, true);
 
             byte[] verifiedDocContent = PBRCryptUtils.verifySignedXml(signature.File, PBRCryptUtils.getX509CertsList(certsOwner, false));
 
