@@ -108,6 +108,7 @@ namespace CourierPluginBank.actions
                     {
                         // какая-то другая ошибка
                         CourierGUI.Instance.showErrorMessage("Ошибка при обработке входящего архива " + f.Name + ".\r\n" + e.Message + "\r\nАрхив будет перенесен в каталог ошибочных для повторной обработки после устранения причин ошибки.");
+                        if (File.Exists(errorDir + @"/" + f.Name)) File.Delete(errorDir + @"/" + f.Name);
                         File.Move(f.FullName, errorDir+@"/"+f.Name);
                     }
 
@@ -144,9 +145,11 @@ namespace CourierPluginBank.actions
                 catch (Exception e)
                 {
                     CourierGUI.Instance.showErrorMessage("Ошибка при обработке входящего документа " + f.Name + ".\r\nФайл будет перенесен в каталог ошибочных для повторной обработки после устранения причин ошибки.",e);
-                    File.Move(f.FullName, errorDir + @"/" + f.Name);
+                    if (File.Exists(errorDir + @"/" + f.Name)) File.Delete(errorDir + @"/" + f.Name);
+                    if (File.Exists(f.FullName)) File.Move(f.FullName, errorDir + @"/" + f.Name);
                     if (File.Exists(signFile))
                     {
+                        if (File.Exists(errorDir + @"/" + Path.GetFileName(signFile))) File.Delete(errorDir + @"/" + Path.GetFileName(signFile));
                         File.Move(signFile, errorDir + @"/" + Path.GetFileName(signFile));
                     }
                     // информация об ошибки для самоконтроля
@@ -347,7 +350,7 @@ namespace CourierPluginBank.actions
             // а это - формируемый arj-архив
             string attachName = "ARHBG_" + currentAccount.subjectIdentifier + "_" + attachFolderPostfix + "_" + TextUtils.addLeadingZeros(newCounter, 3) + ".arj";
 
-            while (Directory.Exists(tempFolder) || File.Exists(attachName))
+            while (Directory.Exists(tempFolder) || File.Exists(exchangeDir + @"/" + attachName))
             {
                 newCounter++;
                 if (newCounter > 999)

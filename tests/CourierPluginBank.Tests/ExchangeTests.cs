@@ -91,9 +91,12 @@ namespace CourierPluginBank.Tests
                 string dir = exchangeDir(host);
                 CourierDocument paper = sentGuarantee(host, GuaranteeTests.fillGuarantee);
                 CourierDocument electronic = sentGuarantee(host, f => { GuaranteeTests.fillGuarantee(f); set(f, "VidGarantBox", "1"); });
+                Directory.CreateDirectory(Path.Combine(dir, "Out"));
+                File.WriteAllText(Path.Combine(dir, "Out", "ARHBG_1481_" + day + "_001.arj"), "прежний архив");
                 exchange(host);
 
-                string folder = Path.Combine(dir, "Out", day + "_001"), archive = "ARHBG_1481_" + day + "_001.arj";
+                Assert.Equal("прежний архив", File.ReadAllText(Path.Combine(dir, "Out", "ARHBG_1481_" + day + "_001.arj")));
+                string folder = Path.Combine(dir, "Out", day + "_002"), archive = "ARHBG_1481_" + day + "_002.arj";
                 Assert.True(File.Exists(Path.Combine(folder, paper.filename)));
                 Assert.False(File.Exists(Path.Combine(folder, Path.GetFileNameWithoutExtension(paper.filename) + ".sign")));
                 Assert.True(File.Exists(Path.Combine(folder, Path.GetFileNameWithoutExtension(electronic.filename) + ".sign")));
@@ -139,7 +142,8 @@ namespace CourierPluginBank.Tests
                 Assert.Equal("Неизвестный префикс файла", File.ReadAllText(Path.Combine(dir, "In", "Error", "ZZ_0001.xml.error")));
 
                 serviceArchive(host, dir, "FTCBG_1481_0002.arj",
-                    "KV_0002.xml", "<KVIT><ES>" + doc.filename + "</ES><REZ_ES>1</REZ_ES><DATE_KVIT>11/12/2026</DATE_KVIT><TIME_KVIT>10:00:00</TIME_KVIT></KVIT>");
+                    "KV_0002.xml", "<KVIT><ES>" + doc.filename + "</ES><REZ_ES>1</REZ_ES><DATE_KVIT>11/12/2026</DATE_KVIT><TIME_KVIT>10:00:00</TIME_KVIT></KVIT>",
+                    "ZZ_0001.xml", "<X/>");
                 exchange(host);
                 Assert.Equal("EOD_UU", reload(doc).extState);
                 Assert.Equal("1", reload(doc).getDocumentXmlNode().Attributes["REZ_ES"].Value);
