@@ -214,7 +214,7 @@ namespace CourierPluginBank.forms
         {
             CourierEngine.Instance.setSetting("PBR", "ExchangeDir", ExchangeDirEdit.Text);
             if (!UpperBox.Enabled)
-                e.Cancel = false;
+                e.Cancel = true;
         }
     }
 }

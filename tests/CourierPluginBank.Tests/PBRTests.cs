@@ -119,6 +119,11 @@ namespace CourierPluginBank.Tests
                 Assert.True(File.Exists(Path.Combine(dir, "Out", "ToSend", "Error", "PacketEPD_2.xml")));
                 Assert.True(File.Exists(Path.Combine(dir, "In", "Error", "ED101_3.xml")));
                 Assert.Contains("Ошибка проверки подписи файла ED101_3.xml", host.Gui.All);
+
+                form.Show();
+                form.Controls.Find("UpperBox", true)[0].Enabled = false; // обмен идет
+                form.Close();
+                Assert.False(form.IsDisposed);
             }
         }
 
